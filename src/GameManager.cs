@@ -14,6 +14,7 @@ public class GameManager : MonoBehaviour
         Constants.CurrentLevel = PlayerPrefsManager.CurrentLevel;
         Instance = this;//now we can access game manager's value from anywhere in the code very easily
         InitializeLevel();
+        InitializeCharacter();
         rocket.finish = false;
     }
     void Start()
@@ -44,6 +45,7 @@ public class GameManager : MonoBehaviour
             AudioManager.Instance.playMusic("Music");
         }
         AdsManager.Instance.LoadAllAds();
+        CheckForRateUs();
     }
     private void ResetValues()
     {

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class rocket : MonoBehaviour {
+    public static bool finish;
+}
