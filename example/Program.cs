@@ -1,5 +1,4 @@
-// The start: loads the saved level (first argument, as the level menu would have saved it) and plays it
-// from typed commands, in frames of 1/60 s, with a status line after each. The layout is in README.md.
+// The start: plays the saved level (first argument) from typed commands, in frames of 1/60 s.
 using System;
 using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
@@ -48,8 +47,7 @@ public static class Program
             + $" | plate door {Open(s.IsOpen("PlateDoor"))} | gun door {Open(s.IsOpen("GunDoor"))} | master door {Open(MasterDoor.isOpen)}"
             + $" | robot {robot.x:0.#},{robot.y:0.#} | block {(ItemPicker.Itempicked ? "held" : "down")}"
             + $" | gun {Gun.Instance.firePoint.rotation.eulerAngles.z:0} {(InputManager.instance.GunToogle ? "on" : "off")} | tutorial {step}"
-            + (GameObject.Find("RateUsMenu(Clone)") ? " | rate-us menu" : "") + (Constants.isGamePause ? " | paused" : "")
-            + (Constants.isGameOver ? " | GAME OVER" : "");
+            + (Constants.isGamePause ? " | paused" : "") + (Constants.isGameOver ? " | GAME OVER" : "");
     }
 
     static string Open(bool open) => open ? "open" : "shut";

@@ -1,5 +1,4 @@
-// Does Unity's part: builds the prefabs and the scene objects as the editor saved them and the player loads
-// them, serialized private fields included. Blank art: no sprites. The levels' layout is in README.md.
+// Does Unity's part: builds the prefabs and the scene as Unity would load them. Blank art: no sprites.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;

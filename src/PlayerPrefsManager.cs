@@ -5,17 +5,11 @@ public class PlayerPrefsManager : MonoBehaviour {
     public const string SfxKey = "Sfx";
     public const string RateUsKey = "RateUs";
 
-    /// <summary>
-    /// The saved level, 0 when none is saved.
-    /// </summary>
     public static int CurrentLevel
     {
         get { return PlayerPrefs.GetInt(CurrentLevelKey, 0); }
     }
 
-    /// <summary>
-    /// Sound is on unless it was set off (0).
-    /// </summary>
     public static bool GetSfxStatus()
     {
         return PlayerPrefs.GetInt(SfxKey, 1) == 1;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class AdsManager
 {
-    public static AdsManager Instance = new AdsManager();
+    public static AdsManager Instance = new();
 
     public void LoadAllAds() => Debug.Log("ads: stand-in, no ads loaded");
 }

@@ -26,7 +26,7 @@ public class Collider2D : Component
 
 public class Collision2D
 {
-    public Collider2D collider { get; internal set; }
+    public Collider2D collider;
     public GameObject gameObject => collider.gameObject;
     public Transform transform => collider.transform;
 }
@@ -66,10 +66,10 @@ public static class Physics2D
 public static class Engine
 {
     internal const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-    internal static List<GameObject> objects = new List<GameObject>();
-    internal static List<(GameObject, float)> destroys = new List<(GameObject, float)>();
-    static List<(MonoBehaviour b, IEnumerator e, int frame)> routines = new List<(MonoBehaviour, IEnumerator, int)>();
-    static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
+    internal static List<GameObject> objects = new();
+    internal static List<(GameObject, float)> destroys = new();
+    static List<(MonoBehaviour b, IEnumerator e, int frame)> routines = new();
+    static HashSet<(Collider2D, Collider2D)> contacts = new();
 
     /// <summary>Empties the scene and the assets; time back to 0, PlayerPrefs empty.</summary>
     public static void Clear()
@@ -102,11 +102,8 @@ public static class Engine
         foreach (Rigidbody2D body in Active().Select(g => g.GetComponent<Rigidbody2D>()).Where(r => r != null && !r.isKinematic))
             body.transform.position = body.transform.position + (Vector3)(body.velocity * Time.deltaTime);
         Touch();
-        foreach (var (g, due) in destroys.Where(d => d.Item2 <= Time.time).ToList())
-        {
-            destroys.Remove((g, due));
-            Kill(g);
-        }
+        foreach (var d in destroys.Where(d => d.Item2 <= Time.time).ToList()) Kill(d.Item1);
+        destroys.RemoveAll(d => d.Item2 <= Time.time);
     }
 
     internal static void Awake(MonoBehaviour b)

@@ -81,7 +81,7 @@ public class GameObject : Object
     public string tag = "Untagged";
     public int layer;
     public bool activeSelf { get; internal set; } = true;
-    internal List<Component> components = new List<Component>();
+    internal List<Component> components = new();
     public Transform transform { get; }
     public GameObject gameObject => this;
     public bool activeInHierarchy => activeSelf && (transform.p == null || transform.p.gameObject.activeInHierarchy);
@@ -136,7 +136,7 @@ public class Transform : Component
     public Vector3 localPosition, localScale = new Vector3(1, 1, 1);
     public Quaternion localRotation;
     internal Transform p;
-    internal List<Transform> children = new List<Transform>();
+    internal List<Transform> children = new();
     public Vector3 up => rotation * new Vector3(0, 1);
     public Vector3 right => rotation * new Vector3(1, 0);
 

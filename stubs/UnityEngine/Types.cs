@@ -79,7 +79,7 @@ public static class Debug
 
 public static class PlayerPrefs
 {
-    internal static Dictionary<string, int> ints = new Dictionary<string, int>();
+    internal static Dictionary<string, int> ints = new();
 
     public static int GetInt(string key, int defaultValue = 0) => ints.GetValueOrDefault(key, defaultValue);
     public static void SetInt(string key, int value) => ints[key] = value;
@@ -88,7 +88,7 @@ public static class PlayerPrefs
 /// <summary>The asset database: the host adds the prefabs, the scripts load them (null when absent).</summary>
 public static class Resources
 {
-    internal static Dictionary<string, GameObject> assets = new Dictionary<string, GameObject>();
+    internal static Dictionary<string, GameObject> assets = new();
 
     public static Object Load(string path) => assets.GetValueOrDefault(path);
 
