@@ -65,7 +65,7 @@ public static class Physics2D
 /// <summary>The host side, what the Unity player does.</summary>
 public static class Engine
 {
-    internal const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    internal const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     internal static List<GameObject> objects = new();
     internal static List<(GameObject, float)> destroys = new();
     static List<(MonoBehaviour b, IEnumerator e, int frame)> routines = new();
@@ -171,7 +171,7 @@ public static class Engine
 
     static void Send(MonoBehaviour b, string method, object arg = null)
     {
-        MethodInfo m = b.GetType().GetMethod(method, Fields);
+        MethodInfo m = b.GetType().GetMethod(method, Members);
         m?.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg });
     }
 }

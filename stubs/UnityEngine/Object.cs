@@ -22,9 +22,9 @@ public class Object
         var map = new Dictionary<Object, Object>();
         GameObject root = Of(original);
         Clone(root, null, map).name = root.name + "(Clone)";
-        foreach (Component c in map.Values.OfType<Component>())
-            for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(Engine.Fields | BindingFlags.DeclaredOnly))
+        foreach (MonoBehaviour c in map.Values.OfType<MonoBehaviour>())
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(Engine.Members | BindingFlags.DeclaredOnly))
                     f.SetValue(c, Map(f.GetValue(c), map));
         foreach (MonoBehaviour b in map.Values.OfType<MonoBehaviour>().ToList())
             if (b.gameObject.activeInHierarchy) Engine.Awake(b);
