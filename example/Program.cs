@@ -43,7 +43,7 @@ public static class Program
         Vector3 robot = PlayerController.Instance.transform.position;
         string step = Totorial4.Totorial4_1 ? "4_1" : Totorial6.totorial6_1 ? "6_1" : Totorial6.totorial6_2 ? "6_2" : Totorial6.totorial6_3 ? "6_3" : "none";
         return $"keys {s.keysCollected.text}{s.keysRequired.text} | lives {Constants.LivesLeft} bar {s.bar.fillAmount}"
-            + (s.popup.gameObject.activeSelf ? $" | popup \"{s.popup.text}\"" : "")
+            + (s.popup.gameObject.activeInHierarchy ? $" | popup \"{s.popup.text}\"" : "")
             + $" | plate door {Open(s.IsOpen("PlateDoor"))} | gun door {Open(s.IsOpen("GunDoor"))} | master door {Open(MasterDoor.isOpen)}"
             + $" | robot {robot.x:0.#},{robot.y:0.#} | block {(ItemPicker.Itempicked ? "held" : "down")}"
             + $" | gun {Gun.Instance.firePoint.rotation.eulerAngles.z:0} {(InputManager.instance.GunToogle ? "on" : "off")} | tutorial {step}"
