@@ -52,6 +52,5 @@ public class DoorSwitch : MonoBehaviour {
         }
 
         transform.localScale = new Vector3(transform.localScale.x, size, 1);
-        transform.localScale = new Vector3(transform.localScale.x, size, 1);
     }
 }
