@@ -4,7 +4,7 @@ public class DoorGunBullet : MonoBehaviour {
 
     void OnCollisionEnter2D(Collision2D other)
     {
-        if (other.gameObject.tag ==("DoorGunSwitch"))
+        if (other.gameObject.tag == "DoorGunSwitch")
         {
             // The switch must be a direct child of the object holding DoorGun. Opening only once
             // keeps the sound and popup from repeating.

@@ -37,7 +37,7 @@ public class GameManager : MonoBehaviour
         ResetValues();
         // Requires an object tagged HudMenu in the scene. It is cached for HideHudMenu and
         // ShowHudMenu.
-        hudMenu = GameObject.FindGameObjectWithTag("HudMenu").gameObject;
+        hudMenu = GameObject.FindGameObjectWithTag("HudMenu");
         Debug.LogError(hudMenu.name);
         // Music starts only when no object named "Music" exists, so it isn't restarted on reload.
         if (GameObject.Find("Music") == null)

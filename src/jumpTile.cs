@@ -19,8 +19,7 @@ public class jumpTile : MonoBehaviour {
         {
             jumpOn = true;
             // The impulse follows the tile's up direction, so a rotated tile launches sideways.
-            Vector2 jumpForce = transform.up;
-            other.gameObject.GetComponent<Rigidbody2D>().AddForce(jumpForce*force,ForceMode2D.Impulse);
+            other.gameObject.GetComponent<Rigidbody2D>().AddForce(transform.up*force,ForceMode2D.Impulse);
             StartCoroutine(GoGreen());
         }
     }

@@ -83,7 +83,6 @@ public class GameObject : Object
     public bool activeSelf { get; internal set; } = true;
     internal List<Component> components = new();
     public Transform transform { get; }
-    public GameObject gameObject => this;
     public bool activeInHierarchy => activeSelf && (transform.p == null || transform.p.gameObject.activeInHierarchy);
 
     public GameObject(string name)
